@@ -10,7 +10,6 @@ using Infragistics.Win.UltraWinTabControl;
 using Infragistics.Win.UltraWinGrid;
 using Infragistics.Win.UltraWinEditors;
 using Infragistics.Win.UltraWinToolbars;
-using Microsoft.Web.Services2.Dime;
 
 using DormeVan.WinMain;
 using DormeVan.Common;

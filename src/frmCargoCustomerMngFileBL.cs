@@ -4,7 +4,6 @@ using System.Drawing;
 using System.Collections;
 using System.ComponentModel;
 using System.Windows.Forms;
-using Infragistics.Shared;
 using Infragistics.Win;
 using Infragistics.Win.Misc;
 using Infragistics.Win.UltraWinEditors;
@@ -1846,7 +1845,7 @@ namespace DormeVan.WinCargoCoagent
                     }
                 }
                 else
-                    goodsTotalDesc = string.Format("TOTAL:{0} ONLY", HelperCargo.GetGoodsPiece(ug));
+                    goodsTotalDesc = string.Format("TOTAL:{0} ONLY", GetGoodsPiece(ug));
                 return goodsTotalDesc;
             }
             catch (Exception ex)
