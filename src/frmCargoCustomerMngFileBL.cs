@@ -523,6 +523,7 @@ namespace DormeVan.WinCargoCoagent
             // 
             appearance8.FontData.Name = "Microsoft Sans Serif";
             this.UTETotal.Appearance = appearance8;
+            this.UTETotal.ReadOnly = true;
             this.UTETotal.DisplayStyle = Infragistics.Win.EmbeddableElementDisplayStyle.Office2000;
             this.UTETotal.Location = new System.Drawing.Point(344, 128);
             this.UTETotal.Name = "UTETotal";
@@ -2077,7 +2078,7 @@ namespace DormeVan.WinCargoCoagent
             try
             {
                 // A template must be chosen before anything is saved or printed.
-                if (((ComboBoxTool)this.UTM.Tools["Template"]).Value == null) //请在下拉选项中选择或输入模板!
+                if (Helper.GetDBString(((ComboBoxTool)this.UTM.Tools["Template"]).Value) == "") //请在下拉选项中选择或输入模板!
                 {
                     Helper.MsgInformation("Message.NeedSelectTemplate");
                     return;
