@@ -138,13 +138,13 @@ namespace DormeVan.WinCargoCoagent
 				isLoading = true;
 				id = GHelper.GetDBString(parm1);
 				DataTableCollection tables = frmMain.memoryDB.Tables;
-				AddValueList(UGGoods, "PackType", tables["PackType"], "ID", "DefCN");
-				AddValueList(UGGoods, "ContainerSize", tables["ContainerSize"], "ID", "DefCN");
-				AddValueList(UGAccount, "Coagent", tables["Coagent"], "CoagentID", "CoagentShort");
-				AddValueList(UGAccount, "BalanceDirection", tables["BalanceDirection"], "ID", "DefCN");
-				AddValueList(UGAccount, "MoneyType", tables["MoneyType"], "ID", "DefCN");
-				AddValueList(UGAccount, "AccountStatus", tables["AccountStatus"], "ID", "DefCN");
-				AddValueList(UGJobDocTrack, "JobDocType", tables["JobDocType"], "ID", "DefCN");
+				Helper.AddValueList(UGGoods, "PackType", tables["PackType"], "ID", "DefCN");
+				Helper.AddValueList(UGGoods, "ContainerSize", tables["ContainerSize"], "ID", "DefCN");
+				Helper.AddValueList(UGAccount, "Coagent", tables["Coagent"], "CoagentID", "CoagentShort");
+				Helper.AddValueList(UGAccount, "BalanceDirection", tables["BalanceDirection"], "ID", "DefCN");
+				Helper.AddValueList(UGAccount, "MoneyType", tables["MoneyType"], "ID", "DefCN");
+				Helper.AddValueList(UGAccount, "AccountStatus", tables["AccountStatus"], "ID", "DefCN");
+				Helper.AddValueList(UGJobDocTrack, "JobDocType", tables["JobDocType"], "ID", "DefCN");
 				InitUGJobFile();
 				SetDefaultValue();
 				isLoading = false;
@@ -156,22 +156,11 @@ namespace DormeVan.WinCargoCoagent
 			}
 		}
 
-		/// <summary>
-		/// The grid's value list of that key, made anew (replacing an older one) from a table.
-		/// </summary>
-		private static ValueList AddValueList(UltraGrid ug, string key, DataTable dt, string idColumn, string textColumn)
-		{
-			ValueList vl = ug.DisplayLayout.ValueLists.Add(key);
-			foreach(DataRow dr in dt.Rows)
-				vl.ValueListItems.Add(dr[idColumn].ToString(), dr[textColumn].ToString());
-			return vl;
-		}
-
 		private void InitUGPickInfo()
 		{
 			try
 			{
-				ValueList vl = AddValueList(UGPickInfo, "CoagentFactory", WebServicesLayer.GetCoagentFactoryByCoagentID(coagentID).Tables["CoagentFactory"], "CoagentFactoryID", "FactoryName");
+				ValueList vl = Helper.AddValueList(UGPickInfo, "CoagentFactory", WebServicesLayer.GetCoagentFactoryByCoagentID(coagentID).Tables["CoagentFactory"], "CoagentFactoryID", "FactoryName");
 				// Once bound, the column keeps the older list until the next bind: give it the new one.
 				if(UGPickInfo.DisplayLayout.Bands.Count > 0)
 					UGPickInfo.DisplayLayout.Bands[0].Columns["FactoryName"].ValueList = vl;

@@ -128,6 +128,17 @@ namespace DormeVan.Common
 		}
 
 		# region 表格
+		/// <summary>
+		/// 表格中该键的下拉列表，由代码表 dt 新建（替换旧的）。
+		/// </summary>
+		public static ValueList AddValueList(UltraGrid grid, string key, DataTable dt, string idColumn, string textColumn)
+		{
+			ValueList vl = grid.DisplayLayout.ValueLists.Add(key);
+			foreach(DataRow dr in dt.Rows)
+				vl.ValueListItems.Add(dr[idColumn].ToString(), dr[textColumn].ToString());
+			return vl;
+		}
+
 		public static void InitUltraGridFixed(UltraGrid grid, string caption)
 		{
 			grid.Text = caption;

@@ -70,8 +70,8 @@ namespace DormeVan.WinCargo
                 foreach (string key in new string[] { "JobGoodsID", "JobID", "OrderFormID", "HouseBLFileID", "MasterBLFileID" })
                     band.Columns[key].Hidden = true;
                 band.Columns.Add("Select").Style = Infragistics.Win.UltraWinGrid.ColumnStyle.CheckBox;
-                band.Columns["PackTypeID"].ValueList = GetCodeValueList("PackType");
-                band.Columns["ContainerSizeID"].ValueList = GetCodeValueList("ContainerSize");
+                band.Columns["PackTypeID"].ValueList = Helper.AddValueList(this.UGGoods, "PackType", frmMain.memoryDB.Tables["PackType"], "ID", "DefCN");
+                band.Columns["ContainerSizeID"].ValueList = Helper.AddValueList(this.UGGoods, "ContainerSize", frmMain.memoryDB.Tables["ContainerSize"], "ID", "DefCN");
                 this.UGGoods.DisplayLayout.Override.AllowAddNew = DefaultableBoolean.False;
                 this.UGGoods.DisplayLayout.Override.AllowDelete = DefaultableBoolean.False;
                 // Goods already on this B/L start ticked.
@@ -83,14 +83,6 @@ namespace DormeVan.WinCargo
                 WebServicesLayer.ReportException("Operator:" + frmMain.operatorID + ex.ToString());
                 throw ex;
             }
-        }
-
-        private ValueList GetCodeValueList(string tableName)
-        {
-            ValueList valueList = new ValueList();
-            foreach (DataRow dr in frmMain.memoryDB.Tables[tableName].Rows)
-                valueList.ValueListItems.Add(dr["ID"], GHelper.GetDBString(dr["DefCN"]));
-            return valueList;
         }
 
         private void UBSave_Click(object sender, EventArgs e)
