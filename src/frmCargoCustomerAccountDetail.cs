@@ -1,6 +1,5 @@
 using System;
 using System.Data;
-using System.Drawing;
 using System.Windows.Forms;
 using Infragistics.Win.UltraWinGrid;
 using DormeVan.WinMain;
@@ -23,19 +22,41 @@ namespace DormeVan.WinCargoCoagent
 
 		private void InitializeComponent()
 		{
-			this.ULAccount = new Label { Name = "ULAccount", Location = new Point(12, 12), Size = new Size(596, 56) };
-			this.UGAccountDetail = new UltraGrid { Name = "UGAccountDetail", Location = new Point(12, 74), Size = new Size(596, 250), TabIndex = 0 };
+			this.ULAccount = new System.Windows.Forms.Label();
+			this.UGAccountDetail = new Infragistics.Win.UltraWinGrid.UltraGrid();
+			// 
+			// ULAccount
+			// 
+			this.ULAccount.Location = new System.Drawing.Point(12, 12);
+			this.ULAccount.Name = "ULAccount";
+			this.ULAccount.Size = new System.Drawing.Size(596, 56);
+			// 
+			// UGAccountDetail
+			// 
+			this.UGAccountDetail.Location = new System.Drawing.Point(12, 74);
+			this.UGAccountDetail.Name = "UGAccountDetail";
+			this.UGAccountDetail.Size = new System.Drawing.Size(596, 250);
+			this.UGAccountDetail.TabIndex = 0;
+			// 
+			// UBSave
+			// 
 			this.UBSave.Visible = false;
-			this.UBClose.Location = new Point(533, 332);
+			// 
+			// UBClose
+			// 
+			this.UBClose.Location = new System.Drawing.Point(533, 332);
 			this.UBClose.TabIndex = 1;
-			this.UBClose.Click += new EventHandler(this.UBClose_Click);
-			this.ClientSize = new Size(620, 368);
+			this.UBClose.Click += new System.EventHandler(this.UBClose_Click);
+			// 
+			// frmCargoCustomerAccountDetail
+			// 
+			this.ClientSize = new System.Drawing.Size(620, 368);
 			this.Controls.Add(this.ULAccount);
 			this.Controls.Add(this.UGAccountDetail);
-			this.StartPosition = FormStartPosition.CenterParent;
+			this.StartPosition = System.Windows.Forms.FormStartPosition.CenterParent;
 			this.Name = "frmCargoCustomerAccountDetail";
 			this.Text = "帐单明细";
-			this.Load += new EventHandler(this.frmCargoCustomerAccountDetail_Load);
+			this.Load += new System.EventHandler(this.frmCargoCustomerAccountDetail_Load);
 		}
 
 		private void frmCargoCustomerAccountDetail_Load(object sender, EventArgs e)

@@ -25,12 +25,39 @@ namespace DormeVan.WinCargoCoagent
 		private DataSet dsOrderForm, dsOrderFormPickInfo, dsJobGoods, dsAccount, dsJobLog, dsJobDocTrack, dsJobFile;
 
 		#region Windows 窗体设计器生成的代码
-		private UltraTextEditor UTEOrderFormID, UTEJobID, UTEPOL, UTEPOD, UTEContainerRequest, UTECargoDesc;
-		private UltraOptionSet UOSTransitMode;
-		private Panel PNLFCL, PNLLCL;
-		private TabControl TCOrder;
-		private UltraGrid UGPickInfo, UGGoods, UGAccount, UGJobFile, UGJobDocTrack, UGJobLog;
-		private Infragistics.Win.Misc.UltraButton UBRefresh, UBViewHistory, UBRemindItem, UBAccountDetail, UBBLCheck;
+		private Infragistics.Win.UltraWinEditors.UltraTextEditor UTEOrderFormID;
+		private Infragistics.Win.UltraWinEditors.UltraTextEditor UTEJobID;
+		private Infragistics.Win.UltraWinEditors.UltraTextEditor UTEPOL;
+		private Infragistics.Win.UltraWinEditors.UltraTextEditor UTEPOD;
+		private Infragistics.Win.UltraWinEditors.UltraTextEditor UTEContainerRequest;
+		private Infragistics.Win.UltraWinEditors.UltraTextEditor UTECargoDesc;
+		private Infragistics.Win.UltraWinEditors.UltraOptionSet UOSTransitMode;
+		private System.Windows.Forms.Panel PNLFCL;
+		private System.Windows.Forms.Panel PNLLCL;
+		private System.Windows.Forms.TabControl TCOrder;
+		private System.Windows.Forms.TabPage TPPickInfo;
+		private System.Windows.Forms.TabPage TPGoods;
+		private System.Windows.Forms.TabPage TPAccount;
+		private System.Windows.Forms.TabPage TPJobFile;
+		private System.Windows.Forms.TabPage TPJobDocTrack;
+		private System.Windows.Forms.TabPage TPJobLog;
+		private Infragistics.Win.UltraWinGrid.UltraGrid UGPickInfo;
+		private Infragistics.Win.UltraWinGrid.UltraGrid UGGoods;
+		private Infragistics.Win.UltraWinGrid.UltraGrid UGAccount;
+		private Infragistics.Win.UltraWinGrid.UltraGrid UGJobFile;
+		private Infragistics.Win.UltraWinGrid.UltraGrid UGJobDocTrack;
+		private Infragistics.Win.UltraWinGrid.UltraGrid UGJobLog;
+		private Infragistics.Win.Misc.UltraButton UBRefresh;
+		private Infragistics.Win.Misc.UltraButton UBViewHistory;
+		private Infragistics.Win.Misc.UltraButton UBRemindItem;
+		private Infragistics.Win.Misc.UltraButton UBAccountDetail;
+		private Infragistics.Win.Misc.UltraButton UBBLCheck;
+		private System.Windows.Forms.Label label1;
+		private System.Windows.Forms.Label label2;
+		private System.Windows.Forms.Label label3;
+		private System.Windows.Forms.Label label4;
+		private System.Windows.Forms.Label label5;
+		private System.Windows.Forms.Label label6;
 
 		public frmCargoCustomerMng()
 		{
@@ -39,95 +66,332 @@ namespace DormeVan.WinCargoCoagent
 
 		private void InitializeComponent()
 		{
-			this.UTEOrderFormID = new UltraTextEditor { Name = "UTEOrderFormID", Location = new Point(70, 12), Size = new Size(130, 21), ReadOnly = true, TabIndex = 0 };
-			this.UTEJobID = new UltraTextEditor { Name = "UTEJobID", Location = new Point(270, 12), Size = new Size(130, 21), ReadOnly = true, TabIndex = 1 };
-			this.UOSTransitMode = new UltraOptionSet { Name = "UOSTransitMode", Location = new Point(420, 10), Size = new Size(160, 24), TabIndex = 2 };
+			this.UTEOrderFormID = new Infragistics.Win.UltraWinEditors.UltraTextEditor();
+			this.UTEJobID = new Infragistics.Win.UltraWinEditors.UltraTextEditor();
+			this.UOSTransitMode = new Infragistics.Win.UltraWinEditors.UltraOptionSet();
+			this.UTEPOL = new Infragistics.Win.UltraWinEditors.UltraTextEditor();
+			this.UTEPOD = new Infragistics.Win.UltraWinEditors.UltraTextEditor();
+			this.UTEContainerRequest = new Infragistics.Win.UltraWinEditors.UltraTextEditor();
+			this.PNLFCL = new System.Windows.Forms.Panel();
+			this.UTECargoDesc = new Infragistics.Win.UltraWinEditors.UltraTextEditor();
+			this.PNLLCL = new System.Windows.Forms.Panel();
+			this.UBRefresh = new Infragistics.Win.Misc.UltraButton();
+			this.UBViewHistory = new Infragistics.Win.Misc.UltraButton();
+			this.UBRemindItem = new Infragistics.Win.Misc.UltraButton();
+			this.UGPickInfo = new Infragistics.Win.UltraWinGrid.UltraGrid();
+			this.UGGoods = new Infragistics.Win.UltraWinGrid.UltraGrid();
+			this.UGAccount = new Infragistics.Win.UltraWinGrid.UltraGrid();
+			this.UBAccountDetail = new Infragistics.Win.Misc.UltraButton();
+			this.UGJobFile = new Infragistics.Win.UltraWinGrid.UltraGrid();
+			this.UBBLCheck = new Infragistics.Win.Misc.UltraButton();
+			this.UGJobDocTrack = new Infragistics.Win.UltraWinGrid.UltraGrid();
+			this.UGJobLog = new Infragistics.Win.UltraWinGrid.UltraGrid();
+			this.TCOrder = new System.Windows.Forms.TabControl();
+			this.TPPickInfo = new System.Windows.Forms.TabPage();
+			this.TPGoods = new System.Windows.Forms.TabPage();
+			this.TPAccount = new System.Windows.Forms.TabPage();
+			this.TPJobFile = new System.Windows.Forms.TabPage();
+			this.TPJobDocTrack = new System.Windows.Forms.TabPage();
+			this.TPJobLog = new System.Windows.Forms.TabPage();
+			this.label1 = new System.Windows.Forms.Label();
+			this.label2 = new System.Windows.Forms.Label();
+			this.label3 = new System.Windows.Forms.Label();
+			this.label4 = new System.Windows.Forms.Label();
+			this.label5 = new System.Windows.Forms.Label();
+			this.label6 = new System.Windows.Forms.Label();
+			// 
+			// UTEOrderFormID
+			// 
+			this.UTEOrderFormID.Location = new System.Drawing.Point(70, 12);
+			this.UTEOrderFormID.Name = "UTEOrderFormID";
+			this.UTEOrderFormID.ReadOnly = true;
+			this.UTEOrderFormID.Size = new System.Drawing.Size(130, 21);
+			this.UTEOrderFormID.TabIndex = 0;
+			// 
+			// UTEJobID
+			// 
+			this.UTEJobID.Location = new System.Drawing.Point(270, 12);
+			this.UTEJobID.Name = "UTEJobID";
+			this.UTEJobID.ReadOnly = true;
+			this.UTEJobID.Size = new System.Drawing.Size(130, 21);
+			this.UTEJobID.TabIndex = 1;
+			// 
+			// UOSTransitMode
+			// 
 			this.UOSTransitMode.Items.Add("FCL", "整柜");
 			this.UOSTransitMode.Items.Add("LCL", "拼箱");
-			this.UOSTransitMode.ValueChanged += new EventHandler(this.UOSTransitMode_ValueChanged);
-			this.UTEPOL = new UltraTextEditor { Name = "UTEPOL", Location = new Point(70, 40), Size = new Size(130, 21), TabIndex = 3 };
-			this.UTEPOD = new UltraTextEditor { Name = "UTEPOD", Location = new Point(270, 40), Size = new Size(130, 21), TabIndex = 4 };
+			this.UOSTransitMode.Location = new System.Drawing.Point(420, 10);
+			this.UOSTransitMode.Name = "UOSTransitMode";
+			this.UOSTransitMode.Size = new System.Drawing.Size(160, 24);
+			this.UOSTransitMode.TabIndex = 2;
+			this.UOSTransitMode.ValueChanged += new System.EventHandler(this.UOSTransitMode_ValueChanged);
 			// 
-			// PNLFCL / PNLLCL
+			// UTEPOL
 			// 
-			this.UTEContainerRequest = new UltraTextEditor { Name = "UTEContainerRequest", Location = new Point(58, 0), Size = new Size(330, 48), Multiline = true, TabIndex = 0 };
-			this.PNLFCL = new Panel { Name = "PNLFCL", Location = new Point(12, 68), Size = new Size(390, 50), TabIndex = 5 };
-			this.PNLFCL.Controls.Add(new Label { Text = "柜型要求", Location = new Point(0, 3), AutoSize = true });
+			this.UTEPOL.Location = new System.Drawing.Point(70, 40);
+			this.UTEPOL.Name = "UTEPOL";
+			this.UTEPOL.Size = new System.Drawing.Size(130, 21);
+			this.UTEPOL.TabIndex = 3;
+			// 
+			// UTEPOD
+			// 
+			this.UTEPOD.Location = new System.Drawing.Point(270, 40);
+			this.UTEPOD.Name = "UTEPOD";
+			this.UTEPOD.Size = new System.Drawing.Size(130, 21);
+			this.UTEPOD.TabIndex = 4;
+			// 
+			// UTEContainerRequest
+			// 
+			this.UTEContainerRequest.Location = new System.Drawing.Point(58, 0);
+			this.UTEContainerRequest.Multiline = true;
+			this.UTEContainerRequest.Name = "UTEContainerRequest";
+			this.UTEContainerRequest.Size = new System.Drawing.Size(330, 48);
+			this.UTEContainerRequest.TabIndex = 0;
+			// 
+			// PNLFCL
+			// 
+			this.PNLFCL.Controls.Add(this.label5);
 			this.PNLFCL.Controls.Add(this.UTEContainerRequest);
-			this.UTECargoDesc = new UltraTextEditor { Name = "UTECargoDesc", Location = new Point(58, 0), Size = new Size(330, 48), Multiline = true, TabIndex = 0 };
-			this.PNLLCL = new Panel { Name = "PNLLCL", Location = new Point(415, 68), Size = new Size(390, 50), TabIndex = 6 };
-			this.PNLLCL.Controls.Add(new Label { Text = "货物描述", Location = new Point(0, 3), AutoSize = true });
+			this.PNLFCL.Location = new System.Drawing.Point(12, 68);
+			this.PNLFCL.Name = "PNLFCL";
+			this.PNLFCL.Size = new System.Drawing.Size(390, 50);
+			this.PNLFCL.TabIndex = 5;
+			// 
+			// label5
+			// 
+			this.label5.AutoSize = true;
+			this.label5.Location = new System.Drawing.Point(0, 3);
+			this.label5.Name = "label5";
+			this.label5.Text = "柜型要求";
+			// 
+			// UTECargoDesc
+			// 
+			this.UTECargoDesc.Location = new System.Drawing.Point(58, 0);
+			this.UTECargoDesc.Multiline = true;
+			this.UTECargoDesc.Name = "UTECargoDesc";
+			this.UTECargoDesc.Size = new System.Drawing.Size(330, 48);
+			this.UTECargoDesc.TabIndex = 0;
+			// 
+			// PNLLCL
+			// 
+			this.PNLLCL.Controls.Add(this.label6);
 			this.PNLLCL.Controls.Add(this.UTECargoDesc);
+			this.PNLLCL.Location = new System.Drawing.Point(415, 68);
+			this.PNLLCL.Name = "PNLLCL";
+			this.PNLLCL.Size = new System.Drawing.Size(390, 50);
+			this.PNLLCL.TabIndex = 6;
 			// 
-			// buttons
+			// label6
 			// 
-			this.UBRefresh = new Infragistics.Win.Misc.UltraButton { Name = "UBRefresh", Text = "刷新", Location = new Point(420, 38), Size = new Size(60, 25), TabIndex = 7 };
-			this.UBRefresh.Click += new EventHandler(this.UBRefresh_Click);
-			this.UBViewHistory = new Infragistics.Win.Misc.UltraButton { Name = "UBViewHistory", Text = "历史修改查询", Location = new Point(485, 38), Size = new Size(100, 25), TabIndex = 8 };
-			this.UBViewHistory.Click += new EventHandler(this.UBViewHistory_Click);
-			this.UBRemindItem = new Infragistics.Win.Misc.UltraButton { Name = "UBRemindItem", Text = "提醒", Location = new Point(590, 38), Size = new Size(60, 25), TabIndex = 9 };
-			this.UBRemindItem.Click += new EventHandler(this.UBRemindItem_Click);
-			this.UBSave.Location = new Point(655, 38);
-			this.UBSave.Size = new Size(70, 25);
+			this.label6.AutoSize = true;
+			this.label6.Location = new System.Drawing.Point(0, 3);
+			this.label6.Name = "label6";
+			this.label6.Text = "货物描述";
+			// 
+			// UBRefresh
+			// 
+			this.UBRefresh.Location = new System.Drawing.Point(420, 38);
+			this.UBRefresh.Name = "UBRefresh";
+			this.UBRefresh.Size = new System.Drawing.Size(60, 25);
+			this.UBRefresh.TabIndex = 7;
+			this.UBRefresh.Text = "刷新";
+			this.UBRefresh.Click += new System.EventHandler(this.UBRefresh_Click);
+			// 
+			// UBViewHistory
+			// 
+			this.UBViewHistory.Location = new System.Drawing.Point(485, 38);
+			this.UBViewHistory.Name = "UBViewHistory";
+			this.UBViewHistory.Size = new System.Drawing.Size(100, 25);
+			this.UBViewHistory.TabIndex = 8;
+			this.UBViewHistory.Text = "历史修改查询";
+			this.UBViewHistory.Click += new System.EventHandler(this.UBViewHistory_Click);
+			// 
+			// UBRemindItem
+			// 
+			this.UBRemindItem.Location = new System.Drawing.Point(590, 38);
+			this.UBRemindItem.Name = "UBRemindItem";
+			this.UBRemindItem.Size = new System.Drawing.Size(60, 25);
+			this.UBRemindItem.TabIndex = 9;
+			this.UBRemindItem.Text = "提醒";
+			this.UBRemindItem.Click += new System.EventHandler(this.UBRemindItem_Click);
+			// 
+			// UBSave
+			// 
+			this.UBSave.Location = new System.Drawing.Point(655, 38);
+			this.UBSave.Size = new System.Drawing.Size(70, 25);
 			this.UBSave.TabIndex = 10;
-			this.UBSave.Click += new EventHandler(this.UBSave_Click);
-			this.UBClose.Location = new Point(730, 38);
-			this.UBClose.Size = new Size(70, 25);
+			this.UBSave.Click += new System.EventHandler(this.UBSave_Click);
+			// 
+			// UBClose
+			// 
+			this.UBClose.Location = new System.Drawing.Point(730, 38);
+			this.UBClose.Size = new System.Drawing.Size(70, 25);
 			this.UBClose.TabIndex = 11;
-			this.UBClose.Click += new EventHandler(this.UBClose_Click);
+			this.UBClose.Click += new System.EventHandler(this.UBClose_Click);
 			// 
-			// grids
+			// UGPickInfo
 			// 
-			this.UGPickInfo = new UltraGrid { Name = "UGPickInfo", Dock = DockStyle.Fill };
-			this.UGPickInfo.InitializeLayout += new InitializeLayoutEventHandler(this.UGPickInfo_InitializeLayout);
-			this.UGPickInfo.InitializeLayout += new InitializeLayoutEventHandler(this.UGPickInfo_InitializeButtons);
-			this.UGPickInfo.AfterCellUpdate += new CellEventHandler(this.UGPickInfo_AfterCellUpdate);
-			this.UGPickInfo.ClickCellButton += new CellEventHandler(this.UGPickInfo_ClickCellButton);
-			this.UGGoods = new UltraGrid { Name = "UGGoods", Dock = DockStyle.Fill };
-			this.UGGoods.InitializeLayout += new InitializeLayoutEventHandler(this.UGGoods_InitializeLayout);
-			this.UGAccount = new UltraGrid { Name = "UGAccount", Dock = DockStyle.Fill };
-			this.UGAccount.InitializeLayout += new InitializeLayoutEventHandler(this.UGVAccount_InitializeLayout);
-			this.UGAccount.InitializeRow += new InitializeRowEventHandler(this.UGAccount_InitializeRow);
-			this.UBAccountDetail = new Infragistics.Win.Misc.UltraButton { Name = "UBAccountDetail", Text = "帐单明细", Location = new Point(3, 3), Size = new Size(90, 25) };
-			this.UBAccountDetail.Click += new EventHandler(this.UBAccountDetail_Click);
-			this.UGJobFile = new UltraGrid { Name = "UGJobFile", Dock = DockStyle.Fill };
-			this.UGJobFile.InitializeLayout += new InitializeLayoutEventHandler(this.UGJobFile_InitializeLayout);
-			this.UBBLCheck = new Infragistics.Win.Misc.UltraButton { Name = "UBBLCheck", Text = "提单核对", Location = new Point(3, 3), Size = new Size(90, 25) };
-			this.UBBLCheck.Click += new EventHandler(this.UBBLCheck_Click);
-			this.UGJobDocTrack = new UltraGrid { Name = "UGJobDocTrack", Dock = DockStyle.Fill };
-			this.UGJobDocTrack.InitializeLayout += new InitializeLayoutEventHandler(this.UGJobDocTrack_InitializeLayout);
-			this.UGJobLog = new UltraGrid { Name = "UGJobLog", Dock = DockStyle.Fill };
+			this.UGPickInfo.DisplayLayout.Override.AllowAddNew = Infragistics.Win.DefaultableBoolean.True;
+			this.UGPickInfo.Dock = System.Windows.Forms.DockStyle.Fill;
+			this.UGPickInfo.Name = "UGPickInfo";
+			this.UGPickInfo.InitializeLayout += new Infragistics.Win.UltraWinGrid.InitializeLayoutEventHandler(this.UGPickInfo_InitializeLayout);
+			this.UGPickInfo.InitializeLayout += new Infragistics.Win.UltraWinGrid.InitializeLayoutEventHandler(this.UGPickInfo_InitializeButtons);
+			this.UGPickInfo.AfterCellUpdate += new Infragistics.Win.UltraWinGrid.CellEventHandler(this.UGPickInfo_AfterCellUpdate);
+			this.UGPickInfo.ClickCellButton += new Infragistics.Win.UltraWinGrid.CellEventHandler(this.UGPickInfo_ClickCellButton);
+			// 
+			// UGGoods
+			// 
+			this.UGGoods.DisplayLayout.Override.AllowAddNew = Infragistics.Win.DefaultableBoolean.True;
+			this.UGGoods.Dock = System.Windows.Forms.DockStyle.Fill;
+			this.UGGoods.Name = "UGGoods";
+			this.UGGoods.InitializeLayout += new Infragistics.Win.UltraWinGrid.InitializeLayoutEventHandler(this.UGGoods_InitializeLayout);
+			// 
+			// UGAccount
+			// 
+			this.UGAccount.Dock = System.Windows.Forms.DockStyle.Fill;
+			this.UGAccount.Name = "UGAccount";
+			this.UGAccount.InitializeLayout += new Infragistics.Win.UltraWinGrid.InitializeLayoutEventHandler(this.UGVAccount_InitializeLayout);
+			this.UGAccount.InitializeRow += new Infragistics.Win.UltraWinGrid.InitializeRowEventHandler(this.UGAccount_InitializeRow);
+			// 
+			// UBAccountDetail
+			// 
+			this.UBAccountDetail.Location = new System.Drawing.Point(3, 3);
+			this.UBAccountDetail.Name = "UBAccountDetail";
+			this.UBAccountDetail.Size = new System.Drawing.Size(90, 25);
+			this.UBAccountDetail.Text = "帐单明细";
+			this.UBAccountDetail.Click += new System.EventHandler(this.UBAccountDetail_Click);
+			// 
+			// UGJobFile
+			// 
+			this.UGJobFile.Dock = System.Windows.Forms.DockStyle.Fill;
+			this.UGJobFile.Name = "UGJobFile";
+			this.UGJobFile.InitializeLayout += new Infragistics.Win.UltraWinGrid.InitializeLayoutEventHandler(this.UGJobFile_InitializeLayout);
+			// 
+			// UBBLCheck
+			// 
+			this.UBBLCheck.Location = new System.Drawing.Point(3, 3);
+			this.UBBLCheck.Name = "UBBLCheck";
+			this.UBBLCheck.Size = new System.Drawing.Size(90, 25);
+			this.UBBLCheck.Text = "提单核对";
+			this.UBBLCheck.Click += new System.EventHandler(this.UBBLCheck_Click);
+			// 
+			// UGJobDocTrack
+			// 
+			this.UGJobDocTrack.Dock = System.Windows.Forms.DockStyle.Fill;
+			this.UGJobDocTrack.Name = "UGJobDocTrack";
+			this.UGJobDocTrack.InitializeLayout += new Infragistics.Win.UltraWinGrid.InitializeLayoutEventHandler(this.UGJobDocTrack_InitializeLayout);
+			// 
+			// UGJobLog
+			// 
+			this.UGJobLog.Dock = System.Windows.Forms.DockStyle.Fill;
+			this.UGJobLog.Name = "UGJobLog";
 			// 
 			// TCOrder: the account and file pages keep a strip at the top for their button
 			// 
-			this.TCOrder = new TabControl { Name = "TCOrder", Location = new Point(12, 124), Size = new Size(796, 464), Anchor = AnchorStyles.Top | AnchorStyles.Bottom | AnchorStyles.Left | AnchorStyles.Right, TabIndex = 12 };
-			TabPage tpPickInfo = new TabPage("提货信息");
-			tpPickInfo.Controls.Add(this.UGPickInfo);
-			TabPage tpGoods = new TabPage("货物");
-			tpGoods.Controls.Add(this.UGGoods);
-			TabPage tpAccount = new TabPage("帐单") { Padding = new Padding(0, 31, 0, 0) };
-			tpAccount.Controls.Add(this.UGAccount);
-			tpAccount.Controls.Add(this.UBAccountDetail);
-			TabPage tpJobFile = new TabPage("单证") { Padding = new Padding(0, 31, 0, 0) };
-			tpJobFile.Controls.Add(this.UGJobFile);
-			tpJobFile.Controls.Add(this.UBBLCheck);
-			TabPage tpJobDocTrack = new TabPage("单证跟踪");
-			tpJobDocTrack.Controls.Add(this.UGJobDocTrack);
-			TabPage tpJobLog = new TabPage("作业日志");
-			tpJobLog.Controls.Add(this.UGJobLog);
-			this.TCOrder.TabPages.AddRange(new TabPage[] { tpPickInfo, tpGoods, tpAccount, tpJobFile, tpJobDocTrack, tpJobLog });
+			this.TCOrder.Anchor = ((System.Windows.Forms.AnchorStyles)((((System.Windows.Forms.AnchorStyles.Top | System.Windows.Forms.AnchorStyles.Bottom) 
+				| System.Windows.Forms.AnchorStyles.Left) 
+				| System.Windows.Forms.AnchorStyles.Right)));
+			this.TCOrder.Location = new System.Drawing.Point(12, 124);
+			this.TCOrder.Name = "TCOrder";
+			this.TCOrder.Size = new System.Drawing.Size(796, 464);
+			this.TCOrder.TabIndex = 12;
+			// 
+			// TPPickInfo
+			// 
+			this.TPPickInfo.Controls.Add(this.UGPickInfo);
+			this.TPPickInfo.Name = "TPPickInfo";
+			this.TPPickInfo.Text = "提货信息";
+			// 
+			// TPGoods
+			// 
+			this.TPGoods.Controls.Add(this.UGGoods);
+			this.TPGoods.Name = "TPGoods";
+			this.TPGoods.Text = "货物";
+			// 
+			// TPAccount
+			// 
+			this.TPAccount.Controls.Add(this.UGAccount);
+			this.TPAccount.Controls.Add(this.UBAccountDetail);
+			this.TPAccount.Name = "TPAccount";
+			this.TPAccount.Padding = new System.Windows.Forms.Padding(0, 31, 0, 0);
+			this.TPAccount.Text = "帐单";
+			// 
+			// TPJobFile
+			// 
+			this.TPJobFile.Controls.Add(this.UGJobFile);
+			this.TPJobFile.Controls.Add(this.UBBLCheck);
+			this.TPJobFile.Name = "TPJobFile";
+			this.TPJobFile.Padding = new System.Windows.Forms.Padding(0, 31, 0, 0);
+			this.TPJobFile.Text = "单证";
+			// 
+			// TPJobDocTrack
+			// 
+			this.TPJobDocTrack.Controls.Add(this.UGJobDocTrack);
+			this.TPJobDocTrack.Name = "TPJobDocTrack";
+			this.TPJobDocTrack.Text = "单证跟踪";
+			// 
+			// TPJobLog
+			// 
+			this.TPJobLog.Controls.Add(this.UGJobLog);
+			this.TPJobLog.Name = "TPJobLog";
+			this.TPJobLog.Text = "作业日志";
+			this.TCOrder.TabPages.AddRange(new System.Windows.Forms.TabPage[] {
+			this.TPPickInfo,
+			this.TPGoods,
+			this.TPAccount,
+			this.TPJobFile,
+			this.TPJobDocTrack,
+			this.TPJobLog});
+			// 
+			// label1
+			// 
+			this.label1.AutoSize = true;
+			this.label1.Location = new System.Drawing.Point(12, 15);
+			this.label1.Name = "label1";
+			this.label1.Text = "订单号";
+			// 
+			// label2
+			// 
+			this.label2.AutoSize = true;
+			this.label2.Location = new System.Drawing.Point(215, 15);
+			this.label2.Name = "label2";
+			this.label2.Text = "作业号";
+			// 
+			// label3
+			// 
+			this.label3.AutoSize = true;
+			this.label3.Location = new System.Drawing.Point(12, 43);
+			this.label3.Name = "label3";
+			this.label3.Text = "起运港";
+			// 
+			// label4
+			// 
+			this.label4.AutoSize = true;
+			this.label4.Location = new System.Drawing.Point(215, 43);
+			this.label4.Name = "label4";
+			this.label4.Text = "目的港";
 			// 
 			// frmCargoCustomerMng
 			// 
-			this.ClientSize = new Size(820, 600);
-			this.Controls.Add(new Label { Text = "订单号", Location = new Point(12, 15), AutoSize = true });
-			this.Controls.Add(new Label { Text = "作业号", Location = new Point(215, 15), AutoSize = true });
-			this.Controls.Add(new Label { Text = "起运港", Location = new Point(12, 43), AutoSize = true });
-			this.Controls.Add(new Label { Text = "目的港", Location = new Point(215, 43), AutoSize = true });
-			this.Controls.AddRange(new Control[] { UTEOrderFormID, UTEJobID, UOSTransitMode, UTEPOL, UTEPOD, PNLFCL, PNLLCL, UBRefresh, UBViewHistory, UBRemindItem, TCOrder });
+			this.ClientSize = new System.Drawing.Size(820, 600);
+			this.Controls.Add(this.label1);
+			this.Controls.Add(this.label2);
+			this.Controls.Add(this.label3);
+			this.Controls.Add(this.label4);
+			this.Controls.Add(this.UTEOrderFormID);
+			this.Controls.Add(this.UTEJobID);
+			this.Controls.Add(this.UOSTransitMode);
+			this.Controls.Add(this.UTEPOL);
+			this.Controls.Add(this.UTEPOD);
+			this.Controls.Add(this.PNLFCL);
+			this.Controls.Add(this.PNLLCL);
+			this.Controls.Add(this.UBRefresh);
+			this.Controls.Add(this.UBViewHistory);
+			this.Controls.Add(this.UBRemindItem);
+			this.Controls.Add(this.TCOrder);
 			this.Name = "frmCargoCustomerMng";
 			this.Text = "客户查询订单";
-			this.Load += new EventHandler(this.frmCargoCustomerMng_Load);
+			this.Load += new System.EventHandler(this.frmCargoCustomerMng_Load);
 		}
 		#endregion
 
@@ -246,18 +510,22 @@ namespace DormeVan.WinCargoCoagent
 		/// </summary>
 		private void SetDataSetValue()
 		{
-			DataRow dr = dsOrderForm.Tables["OrderForm"].Rows[0];
-			void Set(string column, object value)
+			try
 			{
-				string text = GHelper.GetDBString(value);
-				if(GHelper.GetDBString(dr[column]) != text)
-					dr[column] = text;
+				DataRow dr = dsOrderForm.Tables["OrderForm"].Rows[0];
+				string[] columns = new string[] {"TransitModeID", "POL", "POD", "ContainerRequest", "CargoDesc"};
+				string[] values = new string[] {GHelper.GetDBString(UOSTransitMode.Value), UTEPOL.Text, UTEPOD.Text, UTEContainerRequest.Text, UTECargoDesc.Text};
+				for(int i = 0; i < columns.Length; i++)
+				{
+					if(GHelper.GetDBString(dr[columns[i]]) != values[i])
+						dr[columns[i]] = values[i];
+				}
 			}
-			Set("TransitModeID", UOSTransitMode.Value);
-			Set("POL", UTEPOL.Text);
-			Set("POD", UTEPOD.Text);
-			Set("ContainerRequest", UTEContainerRequest.Text);
-			Set("CargoDesc", UTECargoDesc.Text);
+			catch(Exception Err)
+			{
+				WebServicesLayer.ReportException("Operator:"+frmMain.operatorID+Err.ToString());
+				throw Err;
+			}
 		}
 	}
 }

@@ -115,6 +115,7 @@ namespace Tests
             Assert.Equal("20000.5 KGS", Field(bl, "UTEGrossWeight"));
             Assert.Equal("93.5 CBM", Field(bl, "UTEMeasurement"));
 
+            Get<UltraTextEditor>(bl, "UTEGoodsDesc").Text = "LADIES' GARMENTS\n(TYPED)\nHS CODE 6204\nPO NO.2026-001"; // line breaks as typed
             Answer(Pick(false));
             Raise(bl, "UBSelectGoods_Click");
             Assert.Equal("JG0001=True,JG0002=True", ticksShown);
@@ -277,6 +278,8 @@ namespace Tests
         public void B8_HistoryViewerListsTheBLsChanges()
         {
             frmCargoCustomerMngFileBL bl = Open();
+            Infragistics.Win.Misc.UltraButton button = Get<Infragistics.Win.Misc.UltraButton>(bl, "UBViewHistory");
+            Assert.InRange(button.Right, button.Width, button.Parent.ClientSize.Width);
             Get<UltraTextEditor>(bl, "UTEConsignee").Text = "XYZ TRADING LLC";
             Raise(bl, "UBSave_Click");
             string[] listed = null;

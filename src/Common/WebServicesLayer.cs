@@ -39,7 +39,7 @@ namespace DormeVan.Common
 		public static DataSet GetCodeTables()
 		{
 			DataSet ds = new DataSet();
-			foreach(string table in new string[] {"Operator", "Branch", "Coagent", "Template", "JobFileType", "TransitItem", "TransitMode",
+			foreach(string table in new string[] {"Operator", "Branch", "Coagent", "Template", "JobFileType", "TransitItem",
 				"PackType", "ContainerSize", "JobDocType", "BalanceDirection", "MoneyType", "AccountStatus"})
 				ds.Merge(BackEnd.Select(table, ""));
 			return ds;

@@ -1,6 +1,5 @@
 using System;
 using System.Data;
-using System.Drawing;
 using System.Windows.Forms;
 using Infragistics.Win.UltraWinEditors;
 using DormeVan.WinMain;
@@ -15,6 +14,8 @@ namespace DormeVan.WinCRM
 	{
 		private DateTimePicker DTPRemindTime;
 		private UltraTextEditor UTEContent;
+		private System.Windows.Forms.Label label1;
+		private System.Windows.Forms.Label label2;
 
 		public frmRemindItem()
 		{
@@ -23,22 +24,64 @@ namespace DormeVan.WinCRM
 
 		private void InitializeComponent()
 		{
-			this.DTPRemindTime = new DateTimePicker { Name = "DTPRemindTime", Location = new Point(80, 12), Size = new Size(160, 21), Format = DateTimePickerFormat.Custom, CustomFormat = "yyyy-MM-dd HH:mm", TabIndex = 0 };
-			this.UTEContent = new UltraTextEditor { Name = "UTEContent", Location = new Point(80, 40), Size = new Size(260, 80), Multiline = true, TabIndex = 1 };
-			this.UBSave.Location = new Point(190, 130);
+			this.DTPRemindTime = new System.Windows.Forms.DateTimePicker();
+			this.UTEContent = new Infragistics.Win.UltraWinEditors.UltraTextEditor();
+			this.label1 = new System.Windows.Forms.Label();
+			this.label2 = new System.Windows.Forms.Label();
+			// 
+			// DTPRemindTime
+			// 
+			this.DTPRemindTime.CustomFormat = "yyyy-MM-dd HH:mm";
+			this.DTPRemindTime.Format = System.Windows.Forms.DateTimePickerFormat.Custom;
+			this.DTPRemindTime.Location = new System.Drawing.Point(80, 12);
+			this.DTPRemindTime.Name = "DTPRemindTime";
+			this.DTPRemindTime.Size = new System.Drawing.Size(160, 21);
+			this.DTPRemindTime.TabIndex = 0;
+			// 
+			// UTEContent
+			// 
+			this.UTEContent.Location = new System.Drawing.Point(80, 40);
+			this.UTEContent.Multiline = true;
+			this.UTEContent.Name = "UTEContent";
+			this.UTEContent.Size = new System.Drawing.Size(260, 80);
+			this.UTEContent.TabIndex = 1;
+			// 
+			// UBSave
+			// 
+			this.UBSave.Location = new System.Drawing.Point(190, 130);
 			this.UBSave.TabIndex = 2;
-			this.UBSave.Click += new EventHandler(this.UBSave_Click);
-			this.UBClose.Location = new Point(270, 130);
+			this.UBSave.Click += new System.EventHandler(this.UBSave_Click);
+			// 
+			// UBClose
+			// 
+			this.UBClose.Location = new System.Drawing.Point(270, 130);
 			this.UBClose.TabIndex = 3;
-			this.UBClose.Click += new EventHandler(this.UBClose_Click);
-			this.ClientSize = new Size(355, 167);
-			this.Controls.Add(new Label { Text = "提醒时间", Location = new Point(12, 15), AutoSize = true });
-			this.Controls.Add(new Label { Text = "内容", Location = new Point(12, 43), AutoSize = true });
+			this.UBClose.Click += new System.EventHandler(this.UBClose_Click);
+			// 
+			// label1
+			// 
+			this.label1.AutoSize = true;
+			this.label1.Location = new System.Drawing.Point(12, 15);
+			this.label1.Name = "label1";
+			this.label1.Text = "提醒时间";
+			// 
+			// label2
+			// 
+			this.label2.AutoSize = true;
+			this.label2.Location = new System.Drawing.Point(12, 43);
+			this.label2.Name = "label2";
+			this.label2.Text = "内容";
+			// 
+			// frmRemindItem
+			// 
+			this.ClientSize = new System.Drawing.Size(355, 167);
+			this.Controls.Add(this.label1);
+			this.Controls.Add(this.label2);
 			this.Controls.Add(this.DTPRemindTime);
 			this.Controls.Add(this.UTEContent);
 			this.Name = "frmRemindItem";
 			this.Text = "提醒";
-			this.Load += new EventHandler(this.frmRemindItem_Load);
+			this.Load += new System.EventHandler(this.frmRemindItem_Load);
 		}
 
 		private void frmRemindItem_Load(object sender, EventArgs e)

@@ -1,5 +1,4 @@
 using System;
-using System.Drawing;
 using System.Windows.Forms;
 using Infragistics.Win.UltraWinGrid;
 using DormeVan.Common;
@@ -20,18 +19,37 @@ namespace DormeVan.WinMain
 
 		private void InitializeComponent()
 		{
-			this.ClientSize = new Size(720, 436);
-			this.UGDataHistory = new UltraGrid { Name = "UGDataHistory", Location = new Point(12, 12), Size = new Size(696, 380), Anchor = AnchorStyles.Top | AnchorStyles.Bottom | AnchorStyles.Left | AnchorStyles.Right, TabIndex = 0 };
+			this.UGDataHistory = new Infragistics.Win.UltraWinGrid.UltraGrid();
+			this.ClientSize = new System.Drawing.Size(720, 436);
+			// 
+			// UGDataHistory
+			// 
+			this.UGDataHistory.Location = new System.Drawing.Point(12, 12);
+			this.UGDataHistory.Name = "UGDataHistory";
+			this.UGDataHistory.Size = new System.Drawing.Size(696, 380);
+			this.UGDataHistory.Anchor = ((System.Windows.Forms.AnchorStyles)((((System.Windows.Forms.AnchorStyles.Top | System.Windows.Forms.AnchorStyles.Bottom) 
+				| System.Windows.Forms.AnchorStyles.Left) 
+				| System.Windows.Forms.AnchorStyles.Right)));
+			this.UGDataHistory.TabIndex = 0;
+			// 
+			// UBSave
+			// 
 			this.UBSave.Visible = false;
-			this.UBClose.Location = new Point(633, 400);
-			this.UBClose.Anchor = AnchorStyles.Bottom | AnchorStyles.Right;
+			// 
+			// UBClose
+			// 
+			this.UBClose.Location = new System.Drawing.Point(633, 400);
+			this.UBClose.Anchor = ((System.Windows.Forms.AnchorStyles)((System.Windows.Forms.AnchorStyles.Bottom | System.Windows.Forms.AnchorStyles.Right)));
 			this.UBClose.TabIndex = 1;
-			this.UBClose.Click += new EventHandler(this.UBClose_Click);
+			this.UBClose.Click += new System.EventHandler(this.UBClose_Click);
+			// 
+			// frmDataHistoryViewer
+			// 
 			this.Controls.Add(this.UGDataHistory);
-			this.StartPosition = FormStartPosition.CenterParent;
+			this.StartPosition = System.Windows.Forms.FormStartPosition.CenterParent;
 			this.Name = "frmDataHistoryViewer";
 			this.Text = "历史修改查询";
-			this.Load += new EventHandler(this.frmDataHistoryViewer_Load);
+			this.Load += new System.EventHandler(this.frmDataHistoryViewer_Load);
 		}
 
 		private void frmDataHistoryViewer_Load(object sender, EventArgs e)

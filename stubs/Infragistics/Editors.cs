@@ -10,6 +10,13 @@ namespace Infragistics.Win.UltraWinEditors
         public Appearance Appearance { get; set; }
         public EmbeddableElementDisplayStyle DisplayStyle { get; set; }
 
+        // Mono's TextBox gives a typed line break as "\n"; the control gives every line break as "\r\n".
+        public override string Text
+        {
+            get { return base.Text.Replace("\r\n", "\n").Replace("\n", "\r\n"); }
+            set { base.Text = value; }
+        }
+
         public object Value
         {
             get { return Text; }

@@ -16,7 +16,8 @@ namespace Infragistics.Win.UltraWinGrid
 
     public class UltraGrid : Control, ISupportInitialize
     {
-        // Mono's DataGridView mishandles its own new row on a bound list (it adds stray rows), so rows are added by the "+" button instead.
+        // Mono's DataGridView mishandles its own new row on a bound list (it adds stray rows), so rows are added by the "+" button instead,
+        // shown, as the control's add-row, only where the layout allows adding (Override.AllowAddNew True).
         internal readonly DataGridView dgv = new DataGridView { Dock = DockStyle.Fill, AutoGenerateColumns = false, AllowUserToAddRows = false, BindingContext = new BindingContext() };
         internal readonly Button add = new Button { Text = "+", Bounds = new Rectangle(0, 0, 40, 22), Visible = false };
         readonly Label caption = new Label { Dock = DockStyle.Top, Height = 20, Visible = false, TextAlign = ContentAlignment.MiddleCenter, BackColor = SystemColors.ActiveCaption, ForeColor = SystemColors.ActiveCaptionText };
@@ -99,7 +100,7 @@ namespace Infragistics.Win.UltraWinGrid
             if (InitializeLayout != null) InitializeLayout(this, new InitializeLayoutEventArgs(DisplayLayout));
             foreach (UltraGridColumn c in columns) c.Apply();
             dgv.DataSource = view;
-            add.Visible = DisplayLayout.Override.AllowAddNew != DefaultableBoolean.False;
+            add.Visible = DisplayLayout.Override.AllowAddNew == DefaultableBoolean.True;
             view.ListChanged += ListChanged;
             InitRows();
             UpdateTotals();
@@ -261,7 +262,7 @@ namespace Infragistics.Win.UltraWinGrid
         public DefaultableBoolean AllowAddNew
         {
             get { return addNew; }
-            set { addNew = value; grid.add.Visible = value != DefaultableBoolean.False && dgv.DataSource != null; }
+            set { addNew = value; grid.add.Visible = value == DefaultableBoolean.True && dgv.DataSource != null; }
         }
     }
 

@@ -23,12 +23,13 @@ namespace Infragistics.Win.UltraWinTabControl
         internal readonly List<UltraTab> list = new List<UltraTab>();
         internal UltraTabsCollection(UltraTabControl control) { this.control = control; }
 
-        // Each tab's page control (added to the tab control by the designer) moves into a TabPage of its own.
+        // Each tab's page control (added to the tab control by the designer) moves into a TabPage of its own,
+        // first sized as the page control, so that docking keeps the size its anchored controls were placed in.
         public void AddRange(UltraTab[] tabs)
         {
             foreach (UltraTab tab in tabs)
             {
-                tab.page = new TabPage(tab.Text.Replace("&", ""));
+                tab.page = new TabPage(tab.Text.Replace("&", "")) { Size = tab.TabPage.Size };
                 tab.TabPage.Dock = DockStyle.Fill;
                 tab.page.Controls.Add(tab.TabPage);
                 control.strip.TabPages.Add(tab.page);
