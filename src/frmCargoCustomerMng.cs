@@ -369,7 +369,7 @@ namespace DormeVan.WinCargoCoagent
 					DataRow drGoods = null;
 					// Equal value and text means the name was typed in, not picked, so a new
 					// pickup point row is created. Otherwise the existing record with that id is
-					// updated.
+					// updated, or made again if it is no longer in the customer's list.
 					if((e.Cell.Row.Cells["FactoryName"].Value).ToString()==e.Cell.Row.Cells["FactoryName"].Text)
 					{	
 						drGoods = dsGoods.Tables["CoagentFactory"].NewRow();
@@ -383,6 +383,11 @@ namespace DormeVan.WinCargoCoagent
 						if(drFound.Length > 0)
 						{
 							drGoods = drFound[0];
+						}
+						else
+						{
+							drGoods = dsGoods.Tables["CoagentFactory"].NewRow();
+							dsGoods.Tables["CoagentFactory"].Rows.Add(drGoods);
 						}
 					}
 					
@@ -576,8 +581,10 @@ namespace DormeVan.WinCargoCoagent
 
 		private void UBRemindItem_Click(object sender, EventArgs e)
 		{
-			// A new order is saved first so that it has an order number for the reminder.
+			// A new order is saved first so that it has an order number for the reminder; if that
+			// save fails, the order stays new and no reminder opens.
 			if(mode == "N") UBSave_Click(null, null);
+			if(mode == "N") return;
 
 			DormeVan.WinCRM.frmRemindItem fRI = new DormeVan.WinCRM.frmRemindItem();
 			fRI.parm1 = UTEOrderFormID.Text;		
