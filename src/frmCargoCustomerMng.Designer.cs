@@ -250,7 +250,7 @@ namespace DormeVan.WinCargoCoagent
 			// 
 			this.UGAccount.Dock = System.Windows.Forms.DockStyle.Fill;
 			this.UGAccount.Name = "UGAccount";
-			this.UGAccount.InitializeLayout += new Infragistics.Win.UltraWinGrid.InitializeLayoutEventHandler(this.UGVAccount_InitializeLayout);
+			this.UGAccount.InitializeLayout += new Infragistics.Win.UltraWinGrid.InitializeLayoutEventHandler(this.UGAccount_InitializeLayout);
 			this.UGAccount.InitializeRow += new Infragistics.Win.UltraWinGrid.InitializeRowEventHandler(this.UGAccount_InitializeRow);
 			// 
 			// UBAccountDetail

@@ -100,15 +100,15 @@ namespace DormeVan.WinCargoCoagent
 			{
 				UGAccount.DataSource = dsAccount.Tables["Account"].DefaultView;
 				UGAccount.DataBind();
-				Hashtable ht = new Hashtable();
-				ht.Add("AccountStatusID", "Disabled");
+				Hashtable htDisabled = new Hashtable();
+				htDisabled.Add("AccountStatusID", "Disabled");
 
-				Hashtable ht2 = new Hashtable();
-				ht2.Add("BalanceDirectionID", "Income");				
-				CustomSummarySumWithFilter sumTotalReceivable = new CustomSummarySumWithFilter(ht2, ht, "AccountMoneyTypeID");
-				Hashtable ht3 = new Hashtable();
-				ht3.Add("BalanceDirectionID", "Payout");				
-				CustomSummarySumWithFilter sumTotalPayable = new CustomSummarySumWithFilter(ht3, ht, "AccountMoneyTypeID");
+				Hashtable htReceivable = new Hashtable();
+				htReceivable.Add("BalanceDirectionID", "Income");				
+				CustomSummarySumWithFilter sumTotalReceivable = new CustomSummarySumWithFilter(htReceivable, htDisabled, "AccountMoneyTypeID");
+				Hashtable htPayable = new Hashtable();
+				htPayable.Add("BalanceDirectionID", "Payout");				
+				CustomSummarySumWithFilter sumTotalPayable = new CustomSummarySumWithFilter(htPayable, htDisabled, "AccountMoneyTypeID");
 				
 				foreach(UltraGridBand Band in UGAccount.DisplayLayout.Bands)
 				{
@@ -287,19 +287,19 @@ namespace DormeVan.WinCargoCoagent
 		private void UGGoods_InitializeLayout(object sender, Infragistics.Win.UltraWinGrid.InitializeLayoutEventArgs e)
 		{
 			//设定列的 DropDown ValueList
-			e.Layout.Bands[0].Columns["PackTypeID"].ValueList=(ValueList)(e.Layout.ValueLists["PackType"]);
-			e.Layout.Bands[0].Columns["ContainerSizeID"].ValueList=(ValueList)(e.Layout.ValueLists["ContainerSize"]);
+			e.Layout.Bands[0].Columns["PackTypeID"].ValueList=e.Layout.ValueLists["PackType"];
+			e.Layout.Bands[0].Columns["ContainerSizeID"].ValueList=e.Layout.ValueLists["ContainerSize"];
 		}
 
-		private void UGVAccount_InitializeLayout(object sender, Infragistics.Win.UltraWinGrid.InitializeLayoutEventArgs e)
+		private void UGAccount_InitializeLayout(object sender, Infragistics.Win.UltraWinGrid.InitializeLayoutEventArgs e)
 		{
 			try
 			{
 				Helper.DoUGLayoutLoad(UGAccount);
-				e.Layout.Bands[0].Columns["CoagentID"].ValueList=(ValueList)(e.Layout.ValueLists["Coagent"]);
-				e.Layout.Bands[0].Columns["BalanceDirectionID"].ValueList=(ValueList)(e.Layout.ValueLists["BalanceDirection"]);
-				e.Layout.Bands[0].Columns["AccountMoneyTypeID"].ValueList=(ValueList)(e.Layout.ValueLists["MoneyType"]);
-				e.Layout.Bands[0].Columns["AccountStatusID"].ValueList=(ValueList)(e.Layout.ValueLists["AccountStatus"]);
+				e.Layout.Bands[0].Columns["CoagentID"].ValueList=e.Layout.ValueLists["Coagent"];
+				e.Layout.Bands[0].Columns["BalanceDirectionID"].ValueList=e.Layout.ValueLists["BalanceDirection"];
+				e.Layout.Bands[0].Columns["AccountMoneyTypeID"].ValueList=e.Layout.ValueLists["MoneyType"];
+				e.Layout.Bands[0].Columns["AccountStatusID"].ValueList=e.Layout.ValueLists["AccountStatus"];
 			}
 			catch(Exception Err)
 			{
@@ -311,7 +311,7 @@ namespace DormeVan.WinCargoCoagent
 		
 		private void UGPickInfo_InitializeLayout(object sender, Infragistics.Win.UltraWinGrid.InitializeLayoutEventArgs e)
 		{
-			e.Layout.Bands[0].Columns["FactoryName"].ValueList=(ValueList)(e.Layout.ValueLists["CoagentFactory"]);				
+			e.Layout.Bands[0].Columns["FactoryName"].ValueList=e.Layout.ValueLists["CoagentFactory"];				
 		}
 
 		/// <summary>
@@ -327,18 +327,18 @@ namespace DormeVan.WinCargoCoagent
 					// When an item is picked from the list, Value holds its CoagentFactoryID and
 					// Text holds the display name. A typed-in name leaves the two equal, and then
 					// nothing is filled in.
-					if((e.Cell.Value).ToString()!=e.Cell.Text)
+					if(e.Cell.Value.ToString()!=e.Cell.Text)
 					{
-						DataSet dsGoods = WebServicesLayer.GetCoagentFactoryByCoagentID(coagentID);
-						DataRow[] drGoods = dsGoods.Tables["CoagentFactory"].Select("CoagentFactoryID='"+(e.Cell.Value).ToString()+"'");
-						if(drGoods.Length>0)
+						DataSet dsCoagentFactory = WebServicesLayer.GetCoagentFactoryByCoagentID(coagentID);
+						DataRow[] drCoagentFactory = dsCoagentFactory.Tables["CoagentFactory"].Select("CoagentFactoryID='"+e.Cell.Value.ToString()+"'");
+						if(drCoagentFactory.Length>0)
 						{              
 							//帮客户补充;地址\电话等
-							e.Cell.Row.Cells["FactoryAddress"].Value = GHelper.GetDBString(drGoods[0]["FactoryAddress"]); 
-							e.Cell.Row.Cells["FactoryContact"].Value =  GHelper.GetDBString(drGoods[0]["ContactName"]);
-							e.Cell.Row.Cells["FactoryFax"].Value = GHelper.GetDBString(drGoods[0]["ContactFax"]); 
-							e.Cell.Row.Cells["FactoryMobile"].Value = GHelper.GetDBString(drGoods[0]["ContactMobile"]);
-							e.Cell.Row.Cells["FactoryTel"].Value = GHelper.GetDBString(drGoods[0]["ContactPhone"]);
+							e.Cell.Row.Cells["FactoryAddress"].Value = GHelper.GetDBString(drCoagentFactory[0]["FactoryAddress"]); 
+							e.Cell.Row.Cells["FactoryContact"].Value =  GHelper.GetDBString(drCoagentFactory[0]["ContactName"]);
+							e.Cell.Row.Cells["FactoryFax"].Value = GHelper.GetDBString(drCoagentFactory[0]["ContactFax"]); 
+							e.Cell.Row.Cells["FactoryMobile"].Value = GHelper.GetDBString(drCoagentFactory[0]["ContactMobile"]);
+							e.Cell.Row.Cells["FactoryTel"].Value = GHelper.GetDBString(drCoagentFactory[0]["ContactPhone"]);
 
 
 							// Pushes the filled-in cells into the data set right away.
@@ -365,43 +365,43 @@ namespace DormeVan.WinCargoCoagent
 				if(e.Cell.Column.Key == "SaveThis")
 				{
 					//保存储运联系人
-					DataSet dsGoods = new CoagentFactoryData();
-					DataRow drGoods = null;
+					DataSet dsCoagentFactory = new CoagentFactoryData();
+					DataRow drCoagentFactory = null;
 					// Equal value and text means the name was typed in, not picked, so a new
 					// pickup point row is created. Otherwise the existing record with that id is
 					// updated, or made again if it is no longer in the customer's list.
-					if((e.Cell.Row.Cells["FactoryName"].Value).ToString()==e.Cell.Row.Cells["FactoryName"].Text)
+					if(e.Cell.Row.Cells["FactoryName"].Value.ToString()==e.Cell.Row.Cells["FactoryName"].Text)
 					{	
-						drGoods = dsGoods.Tables["CoagentFactory"].NewRow();
-						dsGoods.Tables["CoagentFactory"].Rows.Add(drGoods);
+						drCoagentFactory = dsCoagentFactory.Tables["CoagentFactory"].NewRow();
+						dsCoagentFactory.Tables["CoagentFactory"].Rows.Add(drCoagentFactory);
 					}
 					else
 					{
-						dsGoods = WebServicesLayer.GetCoagentFactoryByCoagentID(coagentID);
-						string gID=(e.Cell.Row.Cells["FactoryName"].Value).ToString();
-						DataRow[] drFound = dsGoods.Tables["CoagentFactory"].Select("CoagentFactoryID='"+gID+"'");
+						dsCoagentFactory = WebServicesLayer.GetCoagentFactoryByCoagentID(coagentID);
+						string coagentFactoryID=e.Cell.Row.Cells["FactoryName"].Value.ToString();
+						DataRow[] drFound = dsCoagentFactory.Tables["CoagentFactory"].Select("CoagentFactoryID='"+coagentFactoryID+"'");
 						if(drFound.Length > 0)
 						{
-							drGoods = drFound[0];
+							drCoagentFactory = drFound[0];
 						}
 						else
 						{
-							drGoods = dsGoods.Tables["CoagentFactory"].NewRow();
-							dsGoods.Tables["CoagentFactory"].Rows.Add(drGoods);
+							drCoagentFactory = dsCoagentFactory.Tables["CoagentFactory"].NewRow();
+							dsCoagentFactory.Tables["CoagentFactory"].Rows.Add(drCoagentFactory);
 						}
 					}
 					
-					drGoods["CoagentID"]=coagentID;
-					drGoods["ContactEmail"]=System.DBNull.Value;
-					drGoods["ContactFax"]=e.Cell.Row.Cells["FactoryFax"].Text;
-					drGoods["ContactMobile"]=e.Cell.Row.Cells["FactoryMobile"].Text;
-					drGoods["ContactMsn"]=System.DBNull.Value;
-					drGoods["ContactName"]=e.Cell.Row.Cells["FactoryContact"].Text;
-					drGoods["ContactPhone"]=e.Cell.Row.Cells["FactoryTel"].Text;
-					drGoods["FactoryAddress"]=e.Cell.Row.Cells["FactoryAddress"].Text;
-					drGoods["FactoryName"]=e.Cell.Row.Cells["FactoryName"].Text;
-					drGoods["Memo"]=e.Cell.Row.Cells["Memo"].Text;
-					if(WebServicesLayer.SaveCoagentFactory(ref dsGoods)==true)
+					drCoagentFactory["CoagentID"]=coagentID;
+					drCoagentFactory["ContactEmail"]=System.DBNull.Value;
+					drCoagentFactory["ContactFax"]=e.Cell.Row.Cells["FactoryFax"].Text;
+					drCoagentFactory["ContactMobile"]=e.Cell.Row.Cells["FactoryMobile"].Text;
+					drCoagentFactory["ContactMsn"]=System.DBNull.Value;
+					drCoagentFactory["ContactName"]=e.Cell.Row.Cells["FactoryContact"].Text;
+					drCoagentFactory["ContactPhone"]=e.Cell.Row.Cells["FactoryTel"].Text;
+					drCoagentFactory["FactoryAddress"]=e.Cell.Row.Cells["FactoryAddress"].Text;
+					drCoagentFactory["FactoryName"]=e.Cell.Row.Cells["FactoryName"].Text;
+					drCoagentFactory["Memo"]=e.Cell.Row.Cells["Memo"].Text;
+					if(WebServicesLayer.SaveCoagentFactory(ref dsCoagentFactory)==true)
 					{
 						Helper.MsgInformation("保存成功！");
 						// Reloads the pickup point list so the saved entry can be picked.
@@ -461,7 +461,7 @@ namespace DormeVan.WinCargoCoagent
 
 		private void UGJobDocTrack_InitializeLayout(object sender, Infragistics.Win.UltraWinGrid.InitializeLayoutEventArgs e)
 		{
-			e.Layout.Bands[0].Columns["JobDocTypeID"].ValueList=(ValueList)(e.Layout.ValueLists["JobDocType"]);			
+			e.Layout.Bands[0].Columns["JobDocTypeID"].ValueList=e.Layout.ValueLists["JobDocType"];			
 		}
 
 		/// <summary>
@@ -508,8 +508,8 @@ namespace DormeVan.WinCargoCoagent
 		
 		private void UGJobFile_InitializeLayout(object sender, Infragistics.Win.UltraWinGrid.InitializeLayoutEventArgs e)
 		{
-			e.Layout.Bands[0].Columns["JobFileTypeID"].ValueList=(ValueList)(e.Layout.ValueLists["JobFileType"]);
-			e.Layout.Bands[0].Columns["Creator"].ValueList=(ValueList)(e.Layout.ValueLists["Operator"]);			
+			e.Layout.Bands[0].Columns["JobFileTypeID"].ValueList=e.Layout.ValueLists["JobFileType"];
+			e.Layout.Bands[0].Columns["Creator"].ValueList=e.Layout.ValueLists["Operator"];			
 		}
 		# endregion UG修饰
 		# region Bl / AWB		
@@ -559,9 +559,9 @@ namespace DormeVan.WinCargoCoagent
 			{
 				// The LCL panel is always enabled. The FCL panel is enabled only when the transit
 				// mode is FCL.
-				string jFT = GHelper.GetDBString(this.UOSTransitMode.Value);
+				string transitMode = GHelper.GetDBString(this.UOSTransitMode.Value);
 				
-				if(jFT == "FCL")
+				if(transitMode == "FCL")
 				{
 					this.PNLFCL.Enabled = true;
 					this.PNLLCL.Enabled = true;
