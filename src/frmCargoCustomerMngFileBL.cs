@@ -25,7 +25,7 @@ namespace DormeVan.WinCargoCoagent
         private DataSet dsFileBL = null;
         public bool IsCanSave = true;
 
-        private DataSet dsCatch;
+        private DataSet dsReport;
         private bool isNeedAttachment = false;
         private bool needNewBLNo = false;
         #region 自动生成的代码
@@ -1279,7 +1279,7 @@ namespace DormeVan.WinCargoCoagent
             this.Controls.Add(this._frmBaseMng_Toolbars_Dock_Area_Bottom);
             this.Name = "frmCargoCustomerMngFileBL";
             this.Text = "提单";
-            this.Load += new System.EventHandler(this.frmFileBOL_Load);
+            this.Load += new System.EventHandler(this.frmCargoCustomerMngFileBL_Load);
             this.Controls.SetChildIndex(this._frmBaseMng_Toolbars_Dock_Area_Bottom, 0);
             this.Controls.SetChildIndex(this._frmBaseMng_Toolbars_Dock_Area_Top, 0);
             this.Controls.SetChildIndex(this._frmBaseMng_Toolbars_Dock_Area_Right, 0);
@@ -1336,7 +1336,7 @@ namespace DormeVan.WinCargoCoagent
         #endregion
         #endregion
         #region 窗体载入事件扩展
-        private void frmFileBOL_Load(object sender, System.EventArgs e)
+        private void frmCargoCustomerMngFileBL_Load(object sender, System.EventArgs e)
         {
             // isLoading is set during setup so handlers tied to it in the base form can tell
             // loaded values apart from user edits.
@@ -1990,9 +1990,9 @@ namespace DormeVan.WinCargoCoagent
             {
                 // Works on a copy of the File table, so the padding and attachment changes below
                 // reach only the printed report and never the saved dsFileBL.
-                dsCatch = new DataSet();
-                dsCatch.Tables.Add(dsFileBL.Tables["File"].Copy());
-                DataRow dr = dsCatch.Tables["File"].Rows[0];
+                dsReport = new DataSet();
+                dsReport.Tables.Add(dsFileBL.Tables["File"].Copy());
+                DataRow dr = dsReport.Tables["File"].Rows[0];
                 string containerNo = Helper.GetDBString(dr["ContainerNo"]);
                 string shippingMark = Helper.GetDBString(dr["ShippingMark"]);
                 string goodsDesc = Helper.GetDBString(dr["GoodsDesc"]);
@@ -2046,15 +2046,15 @@ namespace DormeVan.WinCargoCoagent
                     dr["Measurement"] = "";
                     dr["Total"] = "";
                     // These columns do not exist in the copied table, so they must be added before
-                    // the row cells are set. Calling this twice on the same dsCatch would fail,
-                    // but PrepareData builds a new dsCatch each time.
-                    dsCatch.Tables["File"].Columns.Add("ContainerNo1", typeof(string));
-                    dsCatch.Tables["File"].Columns.Add("ShippingMark1", typeof(string));
-                    dsCatch.Tables["File"].Columns.Add("GoodsDesc1", typeof(string));
-                    dsCatch.Tables["File"].Columns.Add("Pieces1", typeof(string));
-                    dsCatch.Tables["File"].Columns.Add("GrossWeight1", typeof(string));
-                    dsCatch.Tables["File"].Columns.Add("Measurement1", typeof(string));
-                    dsCatch.Tables["File"].Columns.Add("Total1", typeof(string));
+                    // the row cells are set. Calling this twice on the same dsReport would fail,
+                    // but PrepareData builds a new dsReport each time.
+                    dsReport.Tables["File"].Columns.Add("ContainerNo1", typeof(string));
+                    dsReport.Tables["File"].Columns.Add("ShippingMark1", typeof(string));
+                    dsReport.Tables["File"].Columns.Add("GoodsDesc1", typeof(string));
+                    dsReport.Tables["File"].Columns.Add("Pieces1", typeof(string));
+                    dsReport.Tables["File"].Columns.Add("GrossWeight1", typeof(string));
+                    dsReport.Tables["File"].Columns.Add("Measurement1", typeof(string));
+                    dsReport.Tables["File"].Columns.Add("Total1", typeof(string));
                     dr["ContainerNo1"] = containerNo;
                     dr["ShippingMark1"] = shippingMark;
                     dr["GoodsDesc1"] = goodsDesc;
@@ -2062,7 +2062,7 @@ namespace DormeVan.WinCargoCoagent
                     dr["GrossWeight1"] = grossWeight;
                     dr["Measurement1"] = measurement;
                     dr["Total1"] = total;
-                    dsCatch.AcceptChanges();
+                    dsReport.AcceptChanges();
                 }
             }
             catch (Exception ex)
@@ -2102,33 +2102,33 @@ namespace DormeVan.WinCargoCoagent
                 rpt.LoadLayout(templateFileName);
                 PrepareData();
                 //先判断是否需要弹出调整适应模板
-                if (UTM.OptionSets["OSAdjustTemplate"].SelectedTool != null && ((StateButtonTool)UTM.OptionSets["OSAdjustTemplate"].SelectedTool).Key == "AdjustTemplate")
+                if (UTM.OptionSets["OSAdjustTemplate"].SelectedTool != null && UTM.OptionSets["OSAdjustTemplate"].SelectedTool.Key == "AdjustTemplate")
                 {
                     frmTemplateTmpDesigner frmAT = new frmTemplateTmpDesigner();
-                    frmAT.Ds = dsCatch;
+                    frmAT.Ds = dsReport;
                     frmAT.Dm = "File";
                     // A template already adjusted for this file is saved as "<fileID>.rpx" and is
                     // preferred when it exists. Opening the designer replaces the normal print,
                     // because of the return that follows.
-                    string dMODFile = System.IO.Path.Combine(System.IO.Path.Combine(frmMain.startupPath, "Templates"), fileID + ".rpx");
-                    if (System.IO.File.Exists(dMODFile) && fileID != null && fileID != "")//如果已经调整过，则采用新的模板
-                        frmAT.templateFileName = dMODFile;
+                    string adjustedTemplateFileName = System.IO.Path.Combine(System.IO.Path.Combine(frmMain.startupPath, "Templates"), fileID + ".rpx");
+                    if (System.IO.File.Exists(adjustedTemplateFileName) && fileID != null && fileID != "")//如果已经调整过，则采用新的模板
+                        frmAT.templateFileName = adjustedTemplateFileName;
                     else
                         frmAT.templateFileName = templateFileName;//采用默认的模板
                     frmAT.jobFileID = fileID;
                     frmAT.isNeedAttachment = isNeedAttachment;
-                    if (UTM.OptionSets["OSPrintOption"].SelectedTool != null && ((StateButtonTool)UTM.OptionSets["OSPrintOption"].SelectedTool).Key == "FillPrint")
+                    if (UTM.OptionSets["OSPrintOption"].SelectedTool != null && UTM.OptionSets["OSPrintOption"].SelectedTool.Key == "FillPrint")
                         frmAT.isFillPrint = true;
                     else
                         frmAT.isFillPrint = false;
-                    if (UTM.OptionSets["OSPrintOption"].SelectedTool != null && ((StateButtonTool)UTM.OptionSets["OSPrintOption"].SelectedTool).Key == "TelexRelease")
+                    if (UTM.OptionSets["OSPrintOption"].SelectedTool != null && UTM.OptionSets["OSPrintOption"].SelectedTool.Key == "TelexRelease")
                         frmAT.isTelexRelease = true;
                     else
                         frmAT.isTelexRelease = false;
                     frmAT.ShowDialog(this);
                     return;
                 }
-                if (UTM.OptionSets["OSPrintOption"].SelectedTool != null && ((StateButtonTool)UTM.OptionSets["OSPrintOption"].SelectedTool).Key == "FillPrint")
+                if (UTM.OptionSets["OSPrintOption"].SelectedTool != null && UTM.OptionSets["OSPrintOption"].SelectedTool.Key == "FillPrint")
                 {
                     // Fill print is for pre-printed forms, so picture controls and the check notes
                     // are hidden in the Detail section.
@@ -2140,7 +2140,7 @@ namespace DormeVan.WinCargoCoagent
                             arc.Visible = false;
                     }
                 }
-                if (UTM.OptionSets["OSPrintOption"].SelectedTool != null && ((StateButtonTool)UTM.OptionSets["OSPrintOption"].SelectedTool).Key == "TelexRelease")
+                if (UTM.OptionSets["OSPrintOption"].SelectedTool != null && UTM.OptionSets["OSPrintOption"].SelectedTool.Key == "TelexRelease")
                 {
                     foreach (DataDynamics.ActiveReports.ARControl arc in rpt.Sections["Detail"].Controls)
                     {
@@ -2156,15 +2156,15 @@ namespace DormeVan.WinCargoCoagent
                 }
                 // Preview hands the report and data to the viewer. Otherwise the report is run and
                 // sent straight to the printer.
-                if (UTM.OptionSets["OSPreview"].SelectedTool != null && ((StateButtonTool)UTM.OptionSets["OSPreview"].SelectedTool).Key == "Preview")
+                if (UTM.OptionSets["OSPreview"].SelectedTool != null && UTM.OptionSets["OSPreview"].SelectedTool.Key == "Preview")
                 {
                     frmRPTFileBL frm = new frmRPTFileBL();
-                    frm.SetReport(rpt, dsCatch, isNeedAttachment);
+                    frm.SetReport(rpt, dsReport, isNeedAttachment);
                     frm.ShowDialog(this);
                 }
                 else
                 {
-                    rpt.DataSource = dsCatch;
+                    rpt.DataSource = dsReport;
                     rpt.DataMember = "File";
                     rpt.Run();
                     // Without an attachment, a two-page run keeps only the first page, because the
@@ -2195,7 +2195,7 @@ namespace DormeVan.WinCargoCoagent
                             // fetches a new number from the service. Turning the option off clears
                             // the number only if this form fetched it and it has not yet been
                             // saved.
-                            if (UTM.OptionSets["OSPrintOption"].SelectedTool != null && ((StateButtonTool)UTM.OptionSets["OSPrintOption"].SelectedTool).Key == ((StateButtonTool)e.Tool).Key)
+                            if (UTM.OptionSets["OSPrintOption"].SelectedTool != null && UTM.OptionSets["OSPrintOption"].SelectedTool.Key == e.Tool.Key)
                             {
                                 if (UTEBLNo.Text == "")
                                 {
@@ -2217,7 +2217,7 @@ namespace DormeVan.WinCargoCoagent
                         {
                             // The attachment flag follows the toggle state of the button, so
                             // clicking it again turns the attachment off.
-                            if (UTM.OptionSets["OSAttachment"].SelectedTool != null && ((StateButtonTool)UTM.OptionSets["OSAttachment"].SelectedTool).Key == ((StateButtonTool)e.Tool).Key)
+                            if (UTM.OptionSets["OSAttachment"].SelectedTool != null && UTM.OptionSets["OSAttachment"].SelectedTool.Key == e.Tool.Key)
                                 isNeedAttachment = true;
                             else
                                 isNeedAttachment = false;
