@@ -76,7 +76,7 @@ namespace Tests
         }
 
         [Fact]
-        public void B1_BLCheckOpensTheFileWithItsContentAndTemplates()
+        public void BLCheckOpensTheFileWithItsContentAndTemplates()
         {
             frmCargoCustomerMng order = main.OpenOrder("OF20260101001");
             UltraGrid files = Get<UltraGrid>(order, "UGJobFile");
@@ -105,7 +105,7 @@ namespace Tests
         }
 
         [Fact]
-        public void B2_SelectedGoodsFillTheGoodsBlockAndAreLinkedToTheBL()
+        public void SelectedGoodsFillTheGoodsBlockAndAreLinkedToTheBL()
         {
             frmCargoCustomerMngFileBL bl = Open(type: "MasterBL");
             Answer(Pick(true, true));
@@ -128,7 +128,7 @@ namespace Tests
         }
 
         [Fact]
-        public void B3_SaveStoresTheConfirmedFileLinksFreeGoodsAndClaimsTheNumber()
+        public void SaveStoresTheConfirmedFileLinksFreeGoodsAndClaimsTheNumber()
         {
             frmCargoCustomerMngFileBL bl = Open();
             Get<UltraTextEditor>(bl, "UTEConsignee").Text = "XYZ TRADING LLC";
@@ -148,7 +148,7 @@ namespace Tests
         }
 
         [Fact]
-        public void B4_CloseAsksToSaveAndNoticesThePrincipals()
+        public void CloseAsksToSaveAndNoticesThePrincipals()
         {
             frmCargoCustomerMngFileBL bl = Open();
             Answer(Press(DialogResult.Yes));
@@ -163,7 +163,7 @@ namespace Tests
         }
 
         [Fact]
-        public void B5_FillPrintAndTelexReleaseFetchANumberAndAttachmentSetsTheFlag()
+        public void FillPrintAndTelexReleaseFetchANumberAndAttachmentSetsTheFlag()
         {
             frmCargoCustomerMngFileBL bl = Open();
             Click(bl, "FillPrint");
@@ -179,7 +179,7 @@ namespace Tests
         }
 
         [Fact]
-        public void B6_PrintNeedsATemplateAndItsFileAndPreviewShowsTheReport()
+        public void PrintNeedsATemplateAndItsFileAndPreviewShowsTheReport()
         {
             DataSet file = BackEnd.SelectBy("JobFile", "JobFileID", "JF0001");
             file.Tables[0].Rows[0]["TemplateID"] = DBNull.Value;
@@ -202,7 +202,7 @@ namespace Tests
         }
 
         [Fact]
-        public void B6_PrintWritesThePagesAndFieldsTheOptionsAskFor()
+        public void PrintWritesThePagesAndFieldsTheOptionsAskFor()
         {
             frmCargoCustomerMngFileBL bl = Open();
             List<string> plain = Print(() => Raise(bl, "UDDBPrint_Click"));
@@ -234,7 +234,7 @@ namespace Tests
         }
 
         [Fact]
-        public void B7_AdjustTemplateSavesThisFilesTemplateAndPrintsFromThere()
+        public void AdjustTemplateSavesThisFilesTemplateAndPrintsFromThere()
         {
             string adjusted = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "Templates", "JF0001.rpx");
             try
@@ -275,7 +275,7 @@ namespace Tests
         }
 
         [Fact]
-        public void B8_HistoryViewerListsTheBLsChanges()
+        public void HistoryViewerListsTheBLsChanges()
         {
             frmCargoCustomerMngFileBL bl = Open();
             Infragistics.Win.Misc.UltraButton button = Get<Infragistics.Win.Misc.UltraButton>(bl, "UBViewHistory");

@@ -12,7 +12,7 @@ using Xunit;
 
 namespace Tests
 {
-	// The order form's jobs O1-O14 (JOBS.md), run through frmMain.OpenOrder as the program opens it.
+	// The order form's jobs, run through frmMain.OpenOrder as the program opens it.
 	public class OrderFormTests : TestBase
 	{
 		// The back end's rows of table whose columns equal the values (column/value pairs).
@@ -52,7 +52,7 @@ namespace Tests
 		}
 
 		[Fact]
-		public void O1_NewOrderIsEmptyForTheOperatorsCustomer()
+		public void NewOrderIsEmptyForTheOperatorsCustomer()
 		{
 			frmCargoCustomerMng form = main.OpenOrder(null);
 
@@ -68,7 +68,7 @@ namespace Tests
 		}
 
 		[Fact]
-		public void O2_ExistingOrderShowsItsFieldsGridsAndTotals()
+		public void ExistingOrderShowsItsFieldsGridsAndTotals()
 		{
 			frmCargoCustomerMng form = main.OpenOrder("OF20260101001");
 
@@ -88,7 +88,7 @@ namespace Tests
 		}
 
 		[Fact]
-		public void O3_SavingANewOrderGivesItsNumberAndNotifiesTheSales()
+		public void SavingANewOrderGivesItsNumberAndNotifiesTheSales()
 		{
 			frmCargoCustomerMng form = main.OpenOrder(null);
 			Editor(form, "UTEPOL").Text = "NINGBO";
@@ -109,7 +109,7 @@ namespace Tests
 		}
 
 		[Fact]
-		public void O4_SavingAnExistingOrderStoresChangesAndHistory()
+		public void SavingAnExistingOrderStoresChangesAndHistory()
 		{
 			frmCargoCustomerMng form = main.OpenOrder("OF20260101001");
 			Editor(form, "UTEPOL").Text = "NINGBO";
@@ -127,7 +127,7 @@ namespace Tests
 		}
 
 		[Fact]
-		public void O5_RefreshAnsweredYesShowsTheSavedOrderAgain()
+		public void RefreshAnsweredYesShowsTheSavedOrderAgain()
 		{
 			frmCargoCustomerMng form = main.OpenOrder("OF20260101001");
 			Editor(form, "UTEPOL").Text = "NINGBO";
@@ -142,7 +142,7 @@ namespace Tests
 		}
 
 		[Fact]
-		public void O6_TransitModeEnablesTheFCLPanelOnlyForFCL()
+		public void TransitModeEnablesTheFCLPanelOnlyForFCL()
 		{
 			frmCargoCustomerMng form = main.OpenOrder("OF20260101001");
 			Assert.True(Get<Panel>(form, "PNLFCL").Enabled);
@@ -154,7 +154,7 @@ namespace Tests
 		}
 
 		[Fact]
-		public void O7_PickingASavedPickUpPointFillsItsContact()
+		public void PickingASavedPickUpPointFillsItsContact()
 		{
 			frmCargoCustomerMng form = main.OpenOrder(null);
 			UltraGridRow row = NewPickRow(form);
@@ -166,7 +166,7 @@ namespace Tests
 		}
 
 		[Fact]
-		public void O8_SaveThisAddsATypedPickUpPointAndUpdatesAPickedOne()
+		public void SaveThisAddsATypedPickUpPointAndUpdatesAPickedOne()
 		{
 			frmCargoCustomerMng form = main.OpenOrder(null);
 			UltraGridRow row = NewPickRow(form);
@@ -189,7 +189,7 @@ namespace Tests
 		}
 
 		[Fact]
-		public void O9_MemoDialogTextGoesIntoTheCell()
+		public void MemoDialogTextGoesIntoTheCell()
 		{
 			frmCargoCustomerMng form = main.OpenOrder("OF20260101001");
 			UltraGridCell memo = Grid(form, "UGPickInfo").Rows[0].Cells["Memo"];
@@ -210,7 +210,7 @@ namespace Tests
 		}
 
 		[Fact]
-		public void O10_BillDetailShowsTheSelectedBill()
+		public void BillDetailShowsTheSelectedBill()
 		{
 			frmCargoCustomerMng form = main.OpenOrder("OF20260101001");
 			UltraGrid bills = Grid(form, "UGAccount");
@@ -236,7 +236,7 @@ namespace Tests
 		}
 
 		[Fact]
-		public void O11_BLCheckOpensTheFileAndReadsTheGoodsAgain()
+		public void BLCheckOpensTheFileAndReadsTheGoodsAgain()
 		{
 			frmCargoCustomerMng form = main.OpenOrder("OF20260101001");
 			UltraGrid files = Grid(form, "UGJobFile");
@@ -246,7 +246,7 @@ namespace Tests
 			{
 				frmCargoCustomerMngFileBL bl = (frmCargoCustomerMngFileBL)f;
 				opened = bl.mode + " " + bl.fileID + " " + bl.UTEShipper.Text.Split('\r', '\n')[0];
-				// The user links a container to this B/L in the form (B2).
+				// The user links a container to this B/L in the form.
 				DataSet goods = BackEnd.SelectBy("JobGoods", "JobGoodsID", "JG0001");
 				goods.Tables[0].Rows[0]["HouseBLFileID"] = "JF0001";
 				BackEnd.Save(goods);
@@ -265,7 +265,7 @@ namespace Tests
 		}
 
 		[Fact]
-		public void O12_HistoryViewerListsThisOrdersChanges()
+		public void HistoryViewerListsThisOrdersChanges()
 		{
 			frmCargoCustomerMng form = main.OpenOrder("OF20260101001");
 			string[] listed = null;
@@ -281,7 +281,7 @@ namespace Tests
 		}
 
 		[Fact]
-		public void O13_ReminderOfANewOrderSavesTheOrderFirst()
+		public void ReminderOfANewOrderSavesTheOrderFirst()
 		{
 			frmCargoCustomerMng form = main.OpenOrder(null);
 
@@ -300,7 +300,7 @@ namespace Tests
 		}
 
 		[Fact]
-		public void O14_CloseClosesTheOrder()
+		public void CloseClosesTheOrder()
 		{
 			frmCargoCustomerMng form = main.OpenOrder("OF20260101001");
 
